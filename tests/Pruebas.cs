@@ -1,0 +1,106 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test loads the scene that the start builds and runs the player loop on the lines a player types.
+public class Pruebas {
+	static void Teclea (params string[] lineas) {
+		Motor.Ejecutar(new StringReader(string.Join("\n", lineas)));
+	}
+	static Principal Carga () {
+		Principal principal = Inicio.Escena().GetComponent<Principal>();
+		Teclea();
+		return principal;
+	}
+	static Color ColorDe (GameObject esfera) {
+		return esfera.GetComponent<MeshRenderer>().materials[0].color;
+	}
+
+	[Fact]
+	public void ComprobarConLaRespuestaBuenaCuentaUnAciertoYRetornaQuitaElAnimo () {
+		Principal principal = Carga();
+		Teclea("1 " + principal.palabraactual.ToLower(), "Comprobar");
+		Animator animador = principal.concursante.GetComponent<Animator>();
+		Assert.Equal(1, principal.aciertos);
+		Assert.Equal("1", principal.textoaciertos.text);
+		Assert.Equal(Color.green, ColorDe(principal.esferas[0]));
+		Assert.True(animador.parametros["contento"]);
+		Assert.Equal("B", principal.letraactual);
+		Thread.Sleep(2100);
+		Teclea();
+		Assert.False(animador.parametros["contento"]);
+	}
+
+	[Fact]
+	public void ComprobarConUnaRespuestaMalaCuentaUnFallo () {
+		Principal principal = Carga();
+		Teclea("1 nada", "Comprobar");
+		Assert.Equal(0, principal.aciertos);
+		Assert.Equal("1", principal.textofallos.text);
+		Assert.Equal(Color.red, ColorDe(principal.esferas[0]));
+		Assert.True(principal.concursante.GetComponent<Animator>().parametros["triste"]);
+	}
+
+	[Fact]
+	public void PasarPintaDeAzulYVuelveALaLetraTrasLaZ () {
+		Principal principal = Carga();
+		Teclea("Pasar");
+		Assert.Equal(Color.blue, ColorDe(principal.esferas[0]));
+		Assert.Equal("B", principal.letraactual);
+		Teclea(Enumerable.Repeat("Pasar", 23).ToArray());
+		Assert.Equal("A", principal.letraactual);
+		Assert.Contains("Comprobar", Motor.pantalla.ToString());
+	}
+
+	[Fact]
+	public void TerminarPasaLaCuentaYElTiempoAFinPartida () {
+		Principal principal = Carga();
+		Teclea("1 nada", "Comprobar");
+		Thread.Sleep(1100);
+		float antes = Time.realtimeSinceStartup;
+		Teclea("Terminar");
+		FinPartida fin = principal.GetComponent<FinPartida>();
+		Assert.False(principal.enabled);
+		Assert.True(fin.enabled);
+		Assert.Equal(1, fin.fallos);
+		Assert.Contains("Has obtenido " + fin.puntosg + " puntos.", Motor.pantalla.ToString());
+	}
+
+	[Theory]
+	[InlineData("Aceptar")]
+	[InlineData("Terminar\nCancelar")]
+	[InlineData("Terminar\nAceptar\nSalir")]
+	public void LosBotonesDeSalidaTerminanElBucle (string lineas) {
+		Carga();
+		Teclea(lineas);
+		Assert.True(Motor.salir);
+	}
+
+	[Fact]
+	public void CallAirpushMuestraElBannerYElMuroDosSegundosDespues () {
+		TextWriter consola = Console.Out;
+		StringWriter salida = new StringWriter();
+		Console.SetOut(salida);
+		Carga();
+		Assert.Contains("banner arriba", salida.ToString());
+		Assert.Contains("muro guardado", salida.ToString());
+		Assert.DoesNotContain("muro mostrado", salida.ToString());
+		Thread.Sleep(2100);
+		Teclea();
+		Console.SetOut(consola);
+		Assert.Contains("muro mostrado", salida.ToString());
+	}
+
+	[Fact]
+	public void CadaLineaDeLasListasTienePalabraYPista () {
+		string[] listas = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "textos"));
+		Assert.Equal(24, listas.Length);
+		foreach (string lista in listas) {
+			foreach (string linea in File.ReadAllText(lista).Split('\n')) {
+				string[] partes = linea.Split('|');
+				Assert.True(partes.Length == 2 && partes[0] != "" && partes[1] != "", lista + ": " + linea);
+			}
+		}
+	}
+}
