@@ -122,31 +122,31 @@ public class Principal : MonoBehaviour {
 		vectorv=(textov.text.ToString()).Split("\n"[0]);
 		vectorx=(textox.text.ToString()).Split("\n"[0]);
 		vectorz=(textoz.text.ToString()).Split("\n"[0]);
-		// Each index is drawn in the range 0 to vectora.Length - 1; the upper bound is exclusive.
+		// Each index is drawn from its own list, in the range 0 to its Length - 1; the upper bound is exclusive.
 		int k1= Random.Range (0, vectora.Length);
-		int k2= Random.Range (0, vectora.Length);
-		int k3= Random.Range (0, vectora.Length);
-		int k4= Random.Range (0, vectora.Length);
-		int k5= Random.Range (0, vectora.Length);
-		int k6= Random.Range (0, vectora.Length);
-		int k7= Random.Range (0, vectora.Length);
-		int k8= Random.Range (0, vectora.Length);
-		int k9= Random.Range (0, vectora.Length);
-		int k10= Random.Range (0, vectora.Length);
-		int k11= Random.Range (0, vectora.Length);
-		int k12= Random.Range (0, vectora.Length);
-		int k13= Random.Range (0, vectora.Length);
-		int k14= Random.Range (0, vectora.Length);
-		int k15= Random.Range (0, vectora.Length);
-		int k16= Random.Range (0, vectora.Length);
-		int k17= Random.Range (0, vectora.Length);
-		int k18= Random.Range (0, vectora.Length);
-		int k19= Random.Range (0, vectora.Length);
-		int k20= Random.Range (0, vectora.Length);
-		int k21= Random.Range (0, vectora.Length);
-		int k22= Random.Range (0, vectora.Length);
-		int k23= Random.Range (0, vectora.Length);
-		int k24= Random.Range (0, vectora.Length);
+		int k2= Random.Range (0, vectorb.Length);
+		int k3= Random.Range (0, vectorc.Length);
+		int k4= Random.Range (0, vectord.Length);
+		int k5= Random.Range (0, vectore.Length);
+		int k6= Random.Range (0, vectorf.Length);
+		int k7= Random.Range (0, vectorg.Length);
+		int k8= Random.Range (0, vectorh.Length);
+		int k9= Random.Range (0, vectori.Length);
+		int k10= Random.Range (0, vectorj.Length);
+		int k11= Random.Range (0, vectork.Length);
+		int k12= Random.Range (0, vectorl.Length);
+		int k13= Random.Range (0, vectorm.Length);
+		int k14= Random.Range (0, vectorn.Length);
+		int k15= Random.Range (0, vectoro.Length);
+		int k16= Random.Range (0, vectorp.Length);
+		int k17= Random.Range (0, vectorq.Length);
+		int k18= Random.Range (0, vectorr.Length);
+		int k19= Random.Range (0, vectors.Length);
+		int k20= Random.Range (0, vectort.Length);
+		int k21= Random.Range (0, vectoru.Length);
+		int k22= Random.Range (0, vectorv.Length);
+		int k23= Random.Range (0, vectorx.Length);
+		int k24= Random.Range (0, vectorz.Length);
 		// The text before the first '|' is the answer. It is upper-cased here so the check in
 		// OnGUI can compare it with the upper-cased input.
 		palabraa =vectora [k1].Split ("|"[0])[0].ToString ().ToUpper();
@@ -407,12 +407,12 @@ public class Principal : MonoBehaviour {
 			PonDefinicion(numeropalabra);
 			
 		}
-		// Hands the counts and the elapsed real time to FinPartida, which must be on the same
+		// Hands the counts and the elapsed real time in whole seconds to FinPartida, which must be on the same
 		// object, then switches this script off so its buttons stop drawing.
 		if(GUI.Button(new Rect(2*Screen.width/3,Screen.height/10+8*Screen.height/10,Screen.width/3,Screen.height/10),"Terminar"))
 		{
 		//termina
-		string tiempito=Time.realtimeSinceStartup.ToString();
+		string tiempito=((int)Time.realtimeSinceStartup).ToString();
 		Debug.Log(tiempito);
 		this.GetComponent<FinPartida>().aciertos=aciertos;
 		this.GetComponent<FinPartida>().fallos=fallos;

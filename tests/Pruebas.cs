@@ -43,6 +43,17 @@ public class Pruebas {
 	}
 
 	[Fact]
+	public void CadaLetraTomaSuLineaDeSuPropiaLista () {
+		for (int i = 0; i < 5; i++) {
+			Principal principal = Inicio.Escena().GetComponent<Principal>();
+			principal.textoa = new TextAsset(string.Join("\n", Enumerable.Repeat("arbol|Empieza por A: planta", 50)));
+			principal.textob = new TextAsset("barco|Empieza por B: navega");
+			Teclea();
+			Assert.Equal("BARCO", principal.palabrab);
+		}
+	}
+
+	[Fact]
 	public void PasarPintaDeAzulYVuelveALaLetraTrasLaZ () {
 		Principal principal = Carga();
 		Teclea("Pasar");
@@ -64,6 +75,8 @@ public class Pruebas {
 		Assert.False(principal.enabled);
 		Assert.True(fin.enabled);
 		Assert.Equal(1, fin.fallos);
+		Assert.True(fin.exito);
+		Assert.InRange(230000 - fin.puntosg, (int)antes, (int)Time.realtimeSinceStartup);
 		Assert.Contains("Has obtenido " + fin.puntosg + " puntos.", Motor.pantalla.ToString());
 	}
 
