@@ -1,10 +1,25 @@
+using System.Diagnostics;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// Starts the score server's stand-in on 127.0.0.1 and points the game's requests at it through http_proxy.
+public class ServidorDePuntos : IDisposable {
+	Process servidor = Process.Start(new ProcessStartInfo("dotnet", "Servidor.dll --urls http://127.0.0.1:0") { WorkingDirectory = AppContext.BaseDirectory, RedirectStandardOutput = true });
+	public ServidorDePuntos () {
+		string linea;
+		while (!(linea = servidor.StandardOutput.ReadLine()).Contains("Now listening on: ")) {
+		}
+		Environment.SetEnvironmentVariable("http_proxy", linea.Split("Now listening on: ")[1]);
+	}
+	public void Dispose () {
+		servidor.Kill();
+	}
+}
+
 // Each test loads the scene that the start builds and runs the player loop on the lines a player types.
-public class Pruebas {
+public class Pruebas : IClassFixture<ServidorDePuntos> {
 	static void Teclea (params string[] lineas) {
 		Motor.Ejecutar(new StringReader(string.Join("\n", lineas)));
 	}
@@ -115,5 +130,27 @@ public class Pruebas {
 				Assert.True(partes.Length == 2 && partes[0] != "" && partes[1] != "", lista + ": " + linea);
 			}
 		}
+	}
+
+	[Fact]
+	public void AceptarEnviaLaPuntuacionYElTableroMuestraLosRecordsDelMejorAlPeor () {
+		FinPartida lento = Carga().GetComponent<FinPartida>();
+		Teclea("1 nada", "Comprobar", "Terminar", "1 lento", "2 lento@correo.es", "Aceptar");
+		FinPartida rapido = Carga().GetComponent<FinPartida>();
+		Teclea("Terminar", "1 rapido", "2 rapido@correo.es", "Aceptar");
+		Assert.Equal("rapido " + rapido.puntosg + "\nlento " + lento.puntosg, rapido.textorecords.text);
+		Assert.True(rapido.GetComponent<BotonRecords>().enabled);
+		Assert.Equal(new Vector3(226, 74, 55), rapido.camara.transform.position);
+	}
+
+	[Theory]
+	[InlineData("1 Nick", "2 ana@correo.es")]
+	[InlineData("1 ana", "2 sin-arroba")]
+	public void SinNickOSinArrobaNoEnviaNadaPeroPasaALosRecords (string nick, string correo) {
+		FinPartida fin = Carga().GetComponent<FinPartida>();
+		Teclea("Terminar", nick, correo, "Aceptar");
+		Assert.Equal("", fin.textorecords.text);
+		Assert.True(fin.GetComponent<BotonRecords>().enabled);
+		Assert.Equal(new Vector3(226, 74, 55), fin.camara.transform.position);
 	}
 }
