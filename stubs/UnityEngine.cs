@@ -174,7 +174,7 @@ namespace UnityEngine {
 			return pulsa;
 		}
 	}
-	// The player loop: one frame a line of input, each frame's screen and visible scene printed after it.
+	// The player loop: one frame a line of input, the screen and the visible scene printed after it.
 	public static class Motor {
 		public static List<GameObject> objetos = new List<GameObject>();
 		public static bool salir;
@@ -188,9 +188,14 @@ namespace UnityEngine {
 		public static void Ejecutar (TextReader entrada) {
 			for (string leida = ""; !salir && leida != null; leida = entrada.ReadLine()) {
 				Fotograma(leida);
+				// A click may switch scripts on or off: one more frame shows the screen that the next line acts on.
+				if (pulsado && !salir) {
+					Fotograma("");
+				}
+				Console.WriteLine(pantalla);
 			}
 		}
-		public static void Fotograma (string entrada) {
+		static void Fotograma (string entrada) {
 			linea = entrada;
 			controles = 0;
 			pulsado = false;
@@ -208,7 +213,6 @@ namespace UnityEngine {
 					pantalla.AppendLine(objeto.name + ": " + visto);
 				}
 			}
-			Console.WriteLine(pantalla);
 		}
 		static string Visto (Component componente) {
 			if (componente is TextMesh texto) {
