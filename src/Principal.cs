@@ -97,31 +97,31 @@ public class Principal : MonoBehaviour {
 	  vectorusados[22]=0;
 	  vectorusados[23]=0;
 		// Each list file has one entry per line, in the form word|clue. Splitting on the newline
-		// character gives one array element per line.
-		vectora=(textoa.text.ToString()).Split("\n"[0]); //separa
-		vectorb=(textob.text.ToString()).Split("\n"[0]);
-		vectorc=(textoc.text.ToString()).Split("\n"[0]); 
-		vectord=(textod.text.ToString()).Split("\n"[0]);
-		vectore=(textoe.text.ToString()).Split("\n"[0]);
-		vectorf=(textof.text.ToString()).Split("\n"[0]);
-		vectorg=(textog.text.ToString()).Split("\n"[0]);
-		vectorh=(textoh.text.ToString()).Split("\n"[0]);
-		vectori=(textoi.text.ToString()).Split("\n"[0]);
-		vectorj=(textoj.text.ToString()).Split("\n"[0]);
-		vectork=(textok.text.ToString()).Split("\n"[0]);
-		vectorl=(textol.text.ToString()).Split("\n"[0]);
-		vectorm=(textom.text.ToString()).Split("\n"[0]);
-		vectorn=(texton.text.ToString()).Split("\n"[0]);
-		vectoro=(textoo.text.ToString()).Split("\n"[0]);
-		vectorp=(textop.text.ToString()).Split("\n"[0]);
-		vectorq=(textoq.text.ToString()).Split("\n"[0]);
-		vectorr=(textor.text.ToString()).Split("\n"[0]);
-		vectors=(textos.text.ToString()).Split("\n"[0]);
-		vectort=(textot.text.ToString()).Split("\n"[0]);
-		vectoru=(textou.text.ToString()).Split("\n"[0]);
-		vectorv=(textov.text.ToString()).Split("\n"[0]);
-		vectorx=(textox.text.ToString()).Split("\n"[0]);
-		vectorz=(textoz.text.ToString()).Split("\n"[0]);
+		// character, once the text is trimmed of a trailing newline, gives one array element per line.
+		vectora=(textoa.text.ToString().Trim()).Split("\n"[0]); //separa
+		vectorb=(textob.text.ToString().Trim()).Split("\n"[0]);
+		vectorc=(textoc.text.ToString().Trim()).Split("\n"[0]); 
+		vectord=(textod.text.ToString().Trim()).Split("\n"[0]);
+		vectore=(textoe.text.ToString().Trim()).Split("\n"[0]);
+		vectorf=(textof.text.ToString().Trim()).Split("\n"[0]);
+		vectorg=(textog.text.ToString().Trim()).Split("\n"[0]);
+		vectorh=(textoh.text.ToString().Trim()).Split("\n"[0]);
+		vectori=(textoi.text.ToString().Trim()).Split("\n"[0]);
+		vectorj=(textoj.text.ToString().Trim()).Split("\n"[0]);
+		vectork=(textok.text.ToString().Trim()).Split("\n"[0]);
+		vectorl=(textol.text.ToString().Trim()).Split("\n"[0]);
+		vectorm=(textom.text.ToString().Trim()).Split("\n"[0]);
+		vectorn=(texton.text.ToString().Trim()).Split("\n"[0]);
+		vectoro=(textoo.text.ToString().Trim()).Split("\n"[0]);
+		vectorp=(textop.text.ToString().Trim()).Split("\n"[0]);
+		vectorq=(textoq.text.ToString().Trim()).Split("\n"[0]);
+		vectorr=(textor.text.ToString().Trim()).Split("\n"[0]);
+		vectors=(textos.text.ToString().Trim()).Split("\n"[0]);
+		vectort=(textot.text.ToString().Trim()).Split("\n"[0]);
+		vectoru=(textou.text.ToString().Trim()).Split("\n"[0]);
+		vectorv=(textov.text.ToString().Trim()).Split("\n"[0]);
+		vectorx=(textox.text.ToString().Trim()).Split("\n"[0]);
+		vectorz=(textoz.text.ToString().Trim()).Split("\n"[0]);
 		// Each index is drawn from its own list, in the range 0 to its Length - 1; the upper bound is exclusive.
 		int k1= Random.Range (0, vectora.Length);
 		int k2= Random.Range (0, vectorb.Length);

@@ -59,10 +59,10 @@ public class Pruebas : IClassFixture<ServidorDePuntos> {
 
 	[Fact]
 	public void CadaLetraTomaSuLineaDeSuPropiaLista () {
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < 20; i++) {
 			Principal principal = Inicio.Escena().GetComponent<Principal>();
 			principal.textoa = new TextAsset(string.Join("\n", Enumerable.Repeat("arbol|Empieza por A: planta", 50)));
-			principal.textob = new TextAsset("barco|Empieza por B: navega");
+			principal.textob = new TextAsset("barco|Empieza por B: navega\n");
 			Teclea();
 			Assert.Equal("BARCO", principal.palabrab);
 		}
