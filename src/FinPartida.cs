@@ -58,10 +58,10 @@ public class FinPartida : MonoBehaviour {
 		
 		IEnumerator DoWWW(string usuario, string correo, string puntuacion)
 		{
-			hs_post = new WWW("http://www.quiz-scores.example/pasap.php?user="+ WWW.EscapeURL(usuario) +"&correo=" +WWW.EscapeURL(correo) + "&puntuacion=" +puntuacion+"");
+			hs_post = new WWW("http://www.quiz-scores.example/pasap.php?user="+ WWW.EscapeURL(usuario) +"&correo=" +WWW.EscapeURL(correo) + "&puntuacion=" +puntuacion);
 			yield return hs_post;
 			print(hs_post.text);
-			textorecords.text = hs_post.text.ToString();
+			textorecords.text = hs_post.text;
 		}
 		
 		void  Update () {
